@@ -25,6 +25,7 @@ namespace NeoLauncher
                     Logger.DebugMode = true;
                     AllocConsole();
                     Console.Title = "debug";
+                    Logger.Load();
                 }
                 MainDialog.Show();
                 return;
